@@ -18,6 +18,8 @@ namespace LP2543
         private Button btn実行;
         private Button btn終了;
         private DataGridView dgv一覧;
+        private Button btn店舗;
+        private Label lbl店舗;
 
         // 共通ダイアログを表示している間 true
         private bool mblnChk_Cancel;
@@ -41,6 +43,8 @@ namespace LP2543
             this.btn実行 = new Button();
             this.btn終了 = new Button();
             this.dgv一覧 = new DataGridView();
+            this.btn店舗 = new Button();
+            this.lbl店舗 = new Label();
             // 
             // lbl売上期間
             // 
@@ -107,6 +111,17 @@ namespace LP2543
             this.btn終了.Text = "終了";
             this.btn終了.Click += new EventHandler(this.btn終了_Click);
             // 
+            // btn店舗, lbl店舗
+            // 
+            this.btn店舗.Name = "btn店舗";
+            this.btn店舗.Location = new System.Drawing.Point(12, 97);
+            this.btn店舗.Size = new System.Drawing.Size(70, 25);
+            this.btn店舗.Text = "店舗";
+            this.btn店舗.Click += new EventHandler(this.btn店舗_Click);
+            this.lbl店舗.Name = "lbl店舗";
+            this.lbl店舗.Location = new System.Drawing.Point(88, 102);
+            this.lbl店舗.Size = new System.Drawing.Size(300, 20);
+            // 
             // dgv一覧
             // 
             this.dgv一覧.Name = "dgv一覧";
@@ -127,6 +142,8 @@ namespace LP2543
             this.Controls.Add(this.btn実行);
             this.Controls.Add(this.btn終了);
             this.Controls.Add(this.dgv一覧);
+            this.Controls.Add(this.btn店舗);
+            this.Controls.Add(this.lbl店舗);
             this.Name = "frmMT2540";
         }
 
@@ -136,6 +153,12 @@ namespace LP2543
             {
                 dgv一覧.DataSource = new DataView(ModMT2540_Main.gdtbMain, "DELETE_FLAG = 0", "", DataViewRowState.CurrentRows);
             }
+        }
+
+        private void btn店舗_Click(object sender, EventArgs e)
+        {
+            Sub店舗自由選択();
+            lbl店舗.Text = ModMT2540_Main.gudt検索条件.strTENPO_NM;
         }
 
         private void btn終了_Click(object sender, EventArgs e)

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using LP2543;
 using Mono.Data.Sqlite;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LP2543.Tests
 {
     /// <summary>Starts the screen as the program does, on a database that the test makes.</summary>
