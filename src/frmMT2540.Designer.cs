@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Microsoft.VisualBasic.CompilerServices;
 
 namespace LP2543
 {
@@ -20,6 +21,7 @@ namespace LP2543
         private DataGridView dgv一覧;
         private Button btn店舗;
         private Label lbl店舗;
+        private Button btn店舗検索;
 
         // 共通ダイアログを表示している間 true
         private bool mblnChk_Cancel;
@@ -45,6 +47,7 @@ namespace LP2543
             this.dgv一覧 = new DataGridView();
             this.btn店舗 = new Button();
             this.lbl店舗 = new Label();
+            this.btn店舗検索 = new Button();
             // 
             // lbl売上期間
             // 
@@ -121,6 +124,11 @@ namespace LP2543
             this.lbl店舗.Name = "lbl店舗";
             this.lbl店舗.Location = new System.Drawing.Point(88, 102);
             this.lbl店舗.Size = new System.Drawing.Size(300, 20);
+            this.btn店舗検索.Name = "btn店舗検索";
+            this.btn店舗検索.Location = new System.Drawing.Point(395, 97);
+            this.btn店舗検索.Size = new System.Drawing.Size(80, 25);
+            this.btn店舗検索.Text = "店舗検索";
+            this.btn店舗検索.Click += new EventHandler(this.btn店舗検索_Click);
             // 
             // dgv一覧
             // 
@@ -144,6 +152,7 @@ namespace LP2543
             this.Controls.Add(this.dgv一覧);
             this.Controls.Add(this.btn店舗);
             this.Controls.Add(this.lbl店舗);
+            this.Controls.Add(this.btn店舗検索);
             this.Name = "frmMT2540";
         }
 
@@ -159,6 +168,17 @@ namespace LP2543
         {
             Sub店舗自由選択();
             lbl店舗.Text = ModMT2540_Main.gudt検索条件.strTENPO_NM;
+        }
+
+        private void btn店舗検索_Click(object sender, EventArgs e)
+        {
+            long lngCD = fnc検索ByMasterGet(5, lbl店舗);
+            if (lngCD != -1)
+            {
+                ModMT2540_Main.gudt検索条件.intTenpo_Sel = 1;
+                ModMT2540_Main.gudt検索条件.strTENPO_CD = Conversions.ToString(lngCD);
+                ModMT2540_Main.gudt検索条件.strTENPO_NM = lbl店舗.Text;
+            }
         }
 
         private void btn終了_Click(object sender, EventArgs e)

@@ -44,5 +44,34 @@ namespace LP2543.Tests
             Assert.Equal(new[] { 1, 3 }, Stores(画面.実行(frm, "20240131")));
             frm.Close();
         }
+
+        [Fact]
+        public void 店舗検索_選んだ店舗だけを一覧し取消は何も変えない()
+        {
+            frmMT2540 frm = 画面.Start(ReportTests.ROWS);
+            画面.OnDialog<frmMASTER_GET.mfrmMASTER_GET>(dlg =>
+            {
+                ListBox lst = 画面.Find<ListBox>(dlg, "lst一覧");
+                // company 1's stores only
+                Assert.Equal(2, lst.Items.Count);
+                lst.SelectedIndex = 1;
+                画面.Find<Button>(dlg, "btnOK").PerformClick();
+            });
+            画面.Find<Button>(frm, "btn店舗検索").PerformClick();
+
+            Assert.Equal("S2", 画面.Find<Label>(frm, "lbl店舗").Text);
+            Assert.Equal(new[] { 2 }, Stores(画面.実行(frm, "20240131")));
+
+            画面.OnDialog<frmMASTER_GET.mfrmMASTER_GET>(dlg =>
+            {
+                画面.Find<ListBox>(dlg, "lst一覧").SelectedIndex = 0;
+                画面.Find<Button>(dlg, "btnキャンセル").PerformClick();
+            });
+            画面.Find<Button>(frm, "btn店舗検索").PerformClick();
+
+            Assert.Equal("S2", 画面.Find<Label>(frm, "lbl店舗").Text);
+            Assert.Equal("2", ModMT2540_Main.gudt検索条件.strTENPO_CD);
+            frm.Close();
+        }
     }
 }
