@@ -22,6 +22,8 @@ namespace LP2543
         private Button btn店舗;
         private Label lbl店舗;
         private Button btn店舗検索;
+        private Button btn品番;
+        private Label lbl品番;
 
         // 共通ダイアログを表示している間 true
         private bool mblnChk_Cancel;
@@ -48,6 +50,8 @@ namespace LP2543
             this.btn店舗 = new Button();
             this.lbl店舗 = new Label();
             this.btn店舗検索 = new Button();
+            this.btn品番 = new Button();
+            this.lbl品番 = new Label();
             // 
             // lbl売上期間
             // 
@@ -130,6 +134,17 @@ namespace LP2543
             this.btn店舗検索.Text = "店舗検索";
             this.btn店舗検索.Click += new EventHandler(this.btn店舗検索_Click);
             // 
+            // btn品番, lbl品番
+            // 
+            this.btn品番.Name = "btn品番";
+            this.btn品番.Location = new System.Drawing.Point(500, 97);
+            this.btn品番.Size = new System.Drawing.Size(70, 25);
+            this.btn品番.Text = "品番";
+            this.btn品番.Click += new EventHandler(this.btn品番_Click);
+            this.lbl品番.Name = "lbl品番";
+            this.lbl品番.Location = new System.Drawing.Point(576, 102);
+            this.lbl品番.Size = new System.Drawing.Size(300, 20);
+            // 
             // dgv一覧
             // 
             this.dgv一覧.Name = "dgv一覧";
@@ -153,6 +168,8 @@ namespace LP2543
             this.Controls.Add(this.btn店舗);
             this.Controls.Add(this.lbl店舗);
             this.Controls.Add(this.btn店舗検索);
+            this.Controls.Add(this.btn品番);
+            this.Controls.Add(this.lbl品番);
             this.Name = "frmMT2540";
         }
 
@@ -179,6 +196,12 @@ namespace LP2543
                 ModMT2540_Main.gudt検索条件.strTENPO_CD = Conversions.ToString(lngCD);
                 ModMT2540_Main.gudt検索条件.strTENPO_NM = lbl店舗.Text;
             }
+        }
+
+        private void btn品番_Click(object sender, EventArgs e)
+        {
+            Sub品番自由選択();
+            lbl品番.Text = ModMT2540_Main.gudt検索条件.strHINBAN_NM;
         }
 
         private void btn終了_Click(object sender, EventArgs e)

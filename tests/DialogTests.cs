@@ -73,5 +73,36 @@ namespace LP2543.Tests
             Assert.Equal("2", ModMT2540_Main.gudt検索条件.strTENPO_CD);
             frm.Close();
         }
+
+        [Fact]
+        public void 品番選択_選んだ品番だけを一覧し項目フラグ0では開かない()
+        {
+            frmMT2540 frm = 画面.Start(ReportTests.ROWS + @"INSERT INTO HINBAN VALUES (1, 1, 'c3', 'Item C');
+                INSERT INTO SYOHN VALUES (1, 0, 31, 'c3 red', 'c3', 1, 1, '', '', 4, 1, 20240101);");
+            画面.OnDialog<mFrm品番選択>(dlg =>
+            {
+                CheckedListBox chk = 画面.Find<CheckedListBox>(dlg, "chk品番");
+                Assert.Equal(3, chk.Items.Count);
+                chk.SetItemChecked(0, true);
+                chk.SetItemChecked(2, true);
+                画面.Find<Button>(dlg, "btnOK").PerformClick();
+            });
+            画面.Find<Button>(frm, "btn品番").PerformClick();
+
+            Assert.Equal("'A1','C3'", ModMT2540_Main.gudt検索条件.strHINBAN_CD);
+            Assert.Equal("Item A,Item C", 画面.Find<Label>(frm, "lbl品番").Text);
+            DataGridViewRow[] rows = 画面.実行(frm, "20240131");
+            Assert.Equal(new[] { "A1", "c3" }, rows.Select(r => (string)r.Cells["HINBAN"].Value).Distinct().ToArray());
+
+            ModMT2540_Main.gudt項目Data[16].mintFlag = 0;
+            bool blnOpened = false;
+            Timer tmr = 画面.OnDialog<mFrm品番選択>(dlg => { blnOpened = true; dlg.Close(); });
+            画面.Find<Button>(frm, "btn品番").PerformClick();
+            tmr.Dispose();
+
+            Assert.False(blnOpened);
+            Assert.Equal("'A1','C3'", ModMT2540_Main.gudt検索条件.strHINBAN_CD);
+            frm.Close();
+        }
     }
 }

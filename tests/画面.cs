@@ -50,7 +50,7 @@ namespace LP2543.Tests
         }
 
         /// <summary>Answers the next modal dialog of type T from inside its own loop.</summary>
-        public static void OnDialog<T>(Action<T> act) where T : Form
+        public static Timer OnDialog<T>(Action<T> act) where T : Form
         {
             Timer tmr = new Timer { Interval = 50 };
             tmr.Tick += (s, e) =>
@@ -62,6 +62,7 @@ namespace LP2543.Tests
                 act(dlg);
             };
             tmr.Start();
+            return tmr;
         }
     }
 }
