@@ -81,6 +81,28 @@ INSERT INTO BAIHEN_ZAIHYO VALUES (1, 1, 11, 20240120, 1000, 800, 1);
         }
 
         [Fact]
+        public void 実行_設定フラグ_店舗別商品と廃止部門の除外と商品マスタの色()
+        {
+            frmMT2540 frm = 画面.Start(@"
+INSERT INTO TENPO VALUES (1, 1, 'S1'), (1, 2, 'S2');
+INSERT INTO BUMON VALUES (1, 1, 0), (1, 2, 2);
+INSERT INTO SYOHN VALUES (1, 1, 11, 'A1 white', 'A1', 1, 1, 'white', 'M', 1, 1, 20240101),
+                         (1, 1, 12, 'A1 black', 'A1', 1, 2, 'black', 'M', 2, 1, 20240101),
+                         (1, 0, 13, 'A1 red',   'A1', 1, 1, 'red',   'M', 3, 1, 20240101);
+INSERT INTO SNAME VALUES (1, 8, 1, 'WHITE BY CODE');
+");
+            ModMT2540_Main.gintSyohnTenpoLock = 0;
+            ModMT2540_Main.gblnBumonZkubnNot2 = true;
+            ModMT2540_Main.gblnColorNameType = true;
+            DataGridViewRow[] rows = 画面.実行(frm, "20240131");
+
+            // JAN 12's 部門 is 廃止 (ZKUBN 2); JAN 13 is a common item (TENPO 0), not this store's
+            Assert.Equal(new[] { "11" }, rows.Select(x => Convert.ToString(Cell(x, "JAN"))).Distinct().ToArray());
+            Assert.Equal("white", Cell(rows[0], "COLOR"));
+            frm.Close();
+        }
+
+        [Fact]
         public void 起動_設定ファイルを読む()
         {
             frmMT2540 frm = 画面.Start(ROWS);
