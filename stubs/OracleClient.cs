@@ -12,7 +12,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OracleClient
 {
-    public sealed class OracleConnection : IDisposable
+    public sealed class OracleConnection
     {
         internal readonly SqliteConnection mcnnSqlite;
 
@@ -24,7 +24,6 @@ namespace System.Data.OracleClient
 
         public void Open() { mcnnSqlite.Open(); }
         public void Close() { mcnnSqlite.Close(); }
-        public void Dispose() { mcnnSqlite.Dispose(); }
     }
 
     public sealed class OracleParameterCollection
