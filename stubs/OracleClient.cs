@@ -107,6 +107,8 @@ namespace System.Data.OracleClient
         private const string OUTER = "(+)";
         private static readonly Regex rgxKeyword = new Regex(@"\b(FROM|WHERE|GROUP|ORDER|UNION|HAVING)\b", RegexOptions.IgnoreCase);
         private static readonly Regex rgxOuterAlias = new Regex(@"(\w+)\.\w+\s*\(\+\)");
+        private static readonly Regex rgxComma = new Regex(",");
+        private static readonly Regex rgxAnd = new Regex(@"\b(AND|BETWEEN)\b", RegexOptions.IgnoreCase);
 
         public static string ToSqlite(string strSQL)
         {
@@ -168,8 +170,8 @@ namespace System.Data.OracleClient
             }
             if (intFrom < 0 || intWhere < intFrom) throw new InvalidOperationException("(+) outside a FROM ... WHERE block");
 
-            List<string> lstFrom = fncSplit(strSQL.Substring(intFrom + 4, intWhere - intFrom - 4), ",");
-            List<string> lstWhere = fncSplit(strSQL.Substring(intWhere + 5, intEnd - intWhere - 5), "AND");
+            List<string> lstFrom = fncSplit(strSQL.Substring(intFrom + 4, intWhere - intFrom - 4), rgxComma);
+            List<string> lstWhere = fncSplit(strSQL.Substring(intWhere + 5, intEnd - intWhere - 5), rgxAnd);
             // Conditions of each outer-joined alias, in their order.
             Dictionary<string, List<string>> dicOn = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
             List<string> lstRest = new List<string>();
@@ -205,10 +207,9 @@ namespace System.Data.OracleClient
         }
 
         /// <summary>Splits at the separator outside parentheses; "BETWEEN a AND b" stays whole.</summary>
-        private static List<string> fncSplit(string strText, string strSeparator)
+        private static List<string> fncSplit(string strText, Regex rgxSep)
         {
             List<string> lst = new List<string>();
-            Regex rgxSep = new Regex(strSeparator == "," ? "," : @"\b(AND|BETWEEN)\b", RegexOptions.IgnoreCase);
             int[] intDepth = fncDepth(strText);
             int intStart = 0;
             bool blnBetween = false;
