@@ -56,12 +56,12 @@ namespace LP2543
             // The INNER JOIN to zen_tana keeps only stores that have a row in zen_tana, and
             // supplies that store's stocktake date TAN_DATE. Stores with no zen_tana row vanish
             // from every branch, so they have no stock at all in the result.
-            strSQL = strSQL + "                 jan_bhn_list ls INNER JOIN zen_tana zn                          " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls INNER JOIN zen_tana zn  " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  zn.KAISYA                               " + Environment.NewLine;
             strSQL = strSQL + "                     AND  ls.TENPO    =  zn.TENPO                                " + Environment.NewLine;
             strSQL = strSQL + "                 )                                                               " + Environment.NewLine;
-            // The LEFT OUTER JOIN plus NVL(...,0) makes every jan_bhn_list row appear once per
+            // The LEFT OUTER JOIN plus NVL(...,0) makes every JAN of jan_bhn_list appear once per
             // branch even without transactions, with zero totals. That keeps the article in the
             // outer total instead of dropping it.
             strSQL = strSQL + "                 LEFT OUTER JOIN ZAITZ tr                                        " + Environment.NewLine;
@@ -91,7 +91,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.DKEI,0))          AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.UKEI,0))          AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls INNER JOIN zen_tana zn                          " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls INNER JOIN zen_tana zn  " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  zn.KAISYA                               " + Environment.NewLine;
             strSQL = strSQL + "                     AND  ls.TENPO    =  zn.TENPO                                " + Environment.NewLine;
@@ -126,7 +126,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.DKEI,0))          AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.UKEI,0))          AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls INNER JOIN zen_tana zn                          " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls INNER JOIN zen_tana zn  " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  zn.KAISYA                               " + Environment.NewLine;
             strSQL = strSQL + "                     AND  ls.TENPO    =  zn.TENPO                                " + Environment.NewLine;
@@ -156,7 +156,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.DKEI,0))*-1       AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.UKEI,0))*-1       AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls INNER JOIN zen_tana zn                          " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls INNER JOIN zen_tana zn  " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  zn.KAISYA                               " + Environment.NewLine;
             strSQL = strSQL + "                     AND  ls.TENPO    =  zn.TENPO                                " + Environment.NewLine;
@@ -192,6 +192,22 @@ namespace LP2543
         }
 
         /// <summary>
+        /// 在庫集計用の商品リストSQL（jan_bhn_list の、店舗・商品コードごとに最大の品番の行）
+        /// 一つの商品コードが二つの品番に載っても、在庫と移動は一度だけ集計される。
+        /// </summary>
+        /// <returns></returns>
+        private string strSQL_zai_jan_list()
+        {
+            string strSQL = "";
+            strSQL = strSQL + "(SELECT jb.* FROM jan_bhn_list jb INNER JOIN                                   " + Environment.NewLine;
+            strSQL = strSQL + "   (SELECT KAISYA, TENPO, JAN, MAX(HINBAN) AS HINBAN FROM jan_bhn_list          " + Environment.NewLine;
+            strSQL = strSQL + "     GROUP BY KAISYA, TENPO, JAN) mx                                              " + Environment.NewLine;
+            strSQL = strSQL + "   ON (mx.KAISYA = jb.KAISYA AND mx.TENPO = jb.TENPO                             " + Environment.NewLine;
+            strSQL = strSQL + "       AND mx.JAN = jb.JAN AND mx.HINBAN = jb.HINBAN))";
+            return strSQL;
+        }
+
+        /// <summary>
         /// 売変日最大日付SQL
         /// 在庫の集計(売変日の在庫の集計)において使用する。
         /// </summary>
@@ -201,7 +217,7 @@ namespace LP2543
             string strSQL = "";
             strSQL = strSQL + "(                                                                                " + Environment.NewLine;
             // This is a correlated subquery. It refers to alias ls, so it only works when pasted
-            // into a query where jan_bhn_list is aliased ls.
+            // into a query where strSQL_zai_jan_list is aliased ls.
             strSQL = strSQL + "        SELECT     NVL(MAX(tnr.TAN_DATE),0)   AS  TAN_DATE                       " + Environment.NewLine;
             strSQL = strSQL + "          FROM     TANRI tnr                                                     " + Environment.NewLine;
             // Stores are matched through tnr.CD, not a TENPO column. Here TANRI keys the store as
@@ -249,7 +265,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.TADKEI,0))        AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.TAUKEI,0))        AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls                                                 " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls                         " + Environment.NewLine;
             strSQL = strSQL + "                 LEFT OUTER JOIN ZAITZ tr                                        " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  tr.KAISYA                               " + Environment.NewLine;
@@ -277,7 +293,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.DKEI,0))          AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.UKEI,0))          AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls                                                 " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls                         " + Environment.NewLine;
             strSQL = strSQL + "                 LEFT OUTER JOIN SITZM tr                                        " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  tr.KAISYA                               " + Environment.NewLine;
@@ -307,7 +323,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.DKEI,0))          AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.UKEI,0))          AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls                                                 " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls                         " + Environment.NewLine;
             strSQL = strSQL + "                 LEFT OUTER JOIN IDOTZ tr                                        " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  tr.KAISYA                               " + Environment.NewLine;
@@ -333,7 +349,7 @@ namespace LP2543
             strSQL = strSQL + "               , SUM(NVL(tr.DKEI,0))*-1       AS  DKEI                           " + Environment.NewLine;
             strSQL = strSQL + "               , SUM(NVL(tr.UKEI,0))*-1       AS  UKEI                           " + Environment.NewLine;
             strSQL = strSQL + "        FROM                                                                     " + Environment.NewLine;
-            strSQL = strSQL + "                 jan_bhn_list ls                                                 " + Environment.NewLine;
+            strSQL = strSQL + "                 " + strSQL_zai_jan_list() + " ls                         " + Environment.NewLine;
             strSQL = strSQL + "                 LEFT OUTER JOIN URTZM tr                                        " + Environment.NewLine;
             strSQL = strSQL + "                 ON (                                                            " + Environment.NewLine;
             strSQL = strSQL + "                          ls.KAISYA   =  tr.KAISYA                               " + Environment.NewLine;

@@ -66,6 +66,19 @@ INSERT INTO BAIHEN_ZAIHYO VALUES (1, 1, 11, 20240120, 1000, 800, 1);
             frm.Close();
         }
 
+        [Fact]
+        public void 実行_品番単位_二つの品番に載るJANの在庫は一度だけ数える()
+        {
+            // JAN 11 is listed under A1 and B2 too; its stock goes to the larger 品番, B2, once
+            frmMT2540 frm = 画面.Start(ROWS + "INSERT INTO SYOHN VALUES (1, 0, 11, 'B2 white', 'B2', 1, 1, '', '', 1, 1, 20240101);");
+            DataGridViewRow[] rows = 画面.実行(frm, "20240131", "rbn_品番");
+
+            DataGridViewRow r = rows.Single(x => (string)Cell(x, "HINBAN") == "B2" && Convert.ToInt32(Cell(x, "TENPO")) == 1);
+            Assert.Equal(7m, Convert.ToDecimal(Cell(r, "ZAI_KOSU")));
+            Assert.Equal(13m, Convert.ToDecimal(Cell(r, "BHZ_KOSU")));
+            frm.Close();
+        }
+
         [Theory]
         [InlineData("rbn_商品コード", "rbn_在庫あり", "JAN", "11")]
         [InlineData("rbn_商品コード", "rbn_在庫なし", "JAN", "12,21")]
