@@ -66,9 +66,9 @@ namespace LP2543
         private string fncSQL_jan_bhn_list()
         {
             string SQLWork;
-            string Temp;
+            string str売上期間;
             SQLWork = "";
-            Temp = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(gudt検索条件.int売上期間);
+            str売上期間 = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(gudt検索条件.int売上期間);
             SQLWork = SQLWork + "(                                                                                " + "\r\n";
             SQLWork = SQLWork + "---------------------------------------------------------------------------------" + "\r\n";
             SQLWork = SQLWork + "-- 対象店舗, 対象商品, 初回投入日, 売上期間, 値下げ日                            " + "\r\n";
@@ -79,7 +79,7 @@ namespace LP2543
             SQLWork = SQLWork + "         , jl.JAN                  AS  JAN          -- 商品コード                " + "\r\n";
             SQLWork = SQLWork + "         , jl.HINBAN               AS  HINBAN       -- 品番                      " + "\r\n";
             SQLWork = SQLWork + "         , tmp2.SSDATE             AS  FMDATE       -- 売上期間開始日            " + "\r\n";
-            SQLWork = SQLWork + "         , " + Temp + "       AS  TODATE       -- 売上期間終了日            " + "\r\n";
+            SQLWork = SQLWork + "         , " + str売上期間 + "       AS  TODATE       -- 売上期間終了日            " + "\r\n";
             SQLWork = SQLWork + "         , tmp2.SSDATE             AS  SSDATE       -- 初回投入日                " + "\r\n";
             SQLWork = SQLWork + "         , tmp2.BHDATE             AS  BHDATE       -- 値下げ日                  " + "\r\n";
             SQLWork = SQLWork + "  FROM                                                                           " + "\r\n";
@@ -108,7 +108,7 @@ namespace LP2543
             SQLWork = SQLWork + "                                , MAX(jl.HINBAN)          AS  HINBAN       -- 品番             " + "\r\n";
             SQLWork = SQLWork + "                                , MAX(jl.SSDATE)          AS  SSDATE       -- 初回投入日       " + "\r\n";
             SQLWork = SQLWork + "                                , MIN(CASE WHEN bh.KAISYA IS NULL                              " + "\r\n";
-            SQLWork = SQLWork + "                                           THEN " + Temp + "" + "\r\n";
+            SQLWork = SQLWork + "                                           THEN " + str売上期間 + "" + "\r\n";
             SQLWork = SQLWork + "                                           ELSE bh.S_DATE                                      " + "\r\n";
             SQLWork = SQLWork + "                                      END                                                      " + "\r\n";
             SQLWork = SQLWork + "                                  )                       AS  BHDATE       -- 値下げ日         " + "\r\n";
@@ -409,9 +409,9 @@ namespace LP2543
         private string strSQL_zen_tana()
         {
             string SQLWork;
-            string Temp;
+            string str売上期間;
             SQLWork = "";
-            Temp = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(gudt検索条件.int売上期間);
+            str売上期間 = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(gudt検索条件.int売上期間);
             SQLWork = SQLWork + "(                                                                                " + "\r\n";
             SQLWork = SQLWork + "---------------------------------------------------------------------------------" + "\r\n";
             SQLWork = SQLWork + "-- 前回棚卸日                                                                    " + "\r\n";
@@ -431,7 +431,7 @@ namespace LP2543
             }
             SQLWork = SQLWork + "            AND    tr.KAISYA(+)    =  tm.KAISYA                                  " + "\r\n";
             SQLWork = SQLWork + "            AND    tr.CD(+)        =  tm.CD                                      " + "\r\n";
-            SQLWork = SQLWork + "            AND    tr.TAN_DATE(+)  <  " + Temp + "" + "\r\n";
+            SQLWork = SQLWork + "            AND    tr.TAN_DATE(+)  <  " + str売上期間 + "" + "\r\n";
             SQLWork = SQLWork + "            AND    tr.DELDATE(+)   =  0                                          " + "\r\n";
             SQLWork = SQLWork + "          GROUP BY tm.KAISYA, tm.CD                                              " + "\r\n";
             SQLWork = SQLWork + ")  ";

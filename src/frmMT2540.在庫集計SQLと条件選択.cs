@@ -19,8 +19,8 @@ namespace LP2543
         private string strSQL_zai_sum()
         {
             string strSQL = "";
-            string wk数値;
-            wk数値 = Conversions.ToString(ModMT2540_Main.gudt検索条件.int売上期間);
+            string str売上期間;
+            str売上期間 = Conversions.ToString(ModMT2540_Main.gudt検索条件.int売上期間);
 
             strSQL = strSQL + "(                                                                                " + Environment.NewLine;
             strSQL = strSQL + "---------------------------------------------------------------------------------" + Environment.NewLine;
@@ -108,7 +108,7 @@ namespace LP2543
             // from an int. For example 20240131 becomes "tr.S_DATE <= 20240131". If the value is
             // 0, no purchase, transfer or sales row passes this test, and only the stocktake stock
             // is left.
-            strSQL = strSQL + "                     AND  tr.S_DATE   <= " + wk数値 + Environment.NewLine;
+            strSQL = strSQL + "                     AND  tr.S_DATE   <= " + str売上期間 + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.DELDATE  =  0                                       " + Environment.NewLine;
             // Each movement table has its own set of KUBN codes. The SITZM, IDOTZ and URTZM lists
             // differ, and must be edited per table, not copied between branches.
@@ -137,7 +137,7 @@ namespace LP2543
             strSQL = strSQL + "                     AND  ls.TENPO    =  tr.TENPO                                " + Environment.NewLine;
             strSQL = strSQL + "                     AND  ls.JAN      =  tr.JAN                                  " + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.S_DATE   >  zn.TAN_DATE                             " + Environment.NewLine;
-            strSQL = strSQL + "                     AND  tr.S_DATE   <= " + wk数値 + Environment.NewLine;
+            strSQL = strSQL + "                     AND  tr.S_DATE   <= " + str売上期間 + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.DELDATE  =  0                                       " + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.KUBN       IN (1, 2, 11, 12, 51)                    " + Environment.NewLine;
             strSQL = strSQL + "                 )                                                               " + Environment.NewLine;
@@ -167,7 +167,7 @@ namespace LP2543
             strSQL = strSQL + "                     AND  ls.TENPO    =  tr.TENPO                                " + Environment.NewLine;
             strSQL = strSQL + "                     AND  ls.JAN      =  tr.JAN                                  " + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.S_DATE   >  zn.TAN_DATE                             " + Environment.NewLine;
-            strSQL = strSQL + "                     AND  tr.S_DATE   <= " + wk数値 + Environment.NewLine;
+            strSQL = strSQL + "                     AND  tr.S_DATE   <= " + str売上期間 + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.DELDATE  =  0                                       " + Environment.NewLine;
             strSQL = strSQL + "                     AND  tr.KUBN       IN(1, 11, 2, 12)                         " + Environment.NewLine;
             strSQL = strSQL + "                 )                                                               " + Environment.NewLine;
@@ -488,39 +488,39 @@ namespace LP2543
 
             if (ModMT2540_Main.gudt項目Data[16].mintFlag == 10 | ModMT2540_Main.gudt項目Data[16].mintFlag == 11)
             {
-                mFrm品番選択 gFrmHinban_hh = new mFrm品番選択();
+                mFrm品番選択 frm品番選択 = new mFrm品番選択();
 
                 // Markers '*' and ':' are removed from the item label before it is used as the
                 // dialog title.
-                gFrmHinban_hh.mstr名称 = (ModMT2540_Main.gudt項目Data[16].mstrName).Replace("*", "").Replace(":", "");
+                frm品番選択.mstr名称 = (ModMT2540_Main.gudt項目Data[16].mstrName).Replace("*", "").Replace(":", "");
                 // The previous selection state is passed in so the dialog reopens with earlier
                 // choices ticked.
-                gFrmHinban_hh.mintBumon_Max = ModMT2540_Main.gudt検索条件.intHinban_Max;
-                gFrmHinban_hh.mintGroup_Max = ModMT2540_Main.gudt検索条件.intGroup_Max;
-                gFrmHinban_hh.mudtBUMON_SET = ModMT2540_Main.gudt検索条件.udtBUMON_SET;
-                gFrmHinban_hh.mudtGROUP_SET = ModMT2540_Main.gudt検索条件.udtGROUP_SET;
+                frm品番選択.mintBumon_Max = ModMT2540_Main.gudt検索条件.intHinban_Max;
+                frm品番選択.mintGroup_Max = ModMT2540_Main.gudt検索条件.intGroup_Max;
+                frm品番選択.mudtBUMON_SET = ModMT2540_Main.gudt検索条件.udtBUMON_SET;
+                frm品番選択.mudtGROUP_SET = ModMT2540_Main.gudt検索条件.udtGROUP_SET;
                 // Maker and department codes go in as filters only when a selection count is
                 // non-zero. An empty string means no filter.
                 if (ModMT2540_Main.gudt検索条件.intmaker_Sel != 0)
                 {
-                    gFrmHinban_hh.mstrMakerList = ModMT2540_Main.gudt検索条件.strMAKER_CD;
+                    frm品番選択.mstrMakerList = ModMT2540_Main.gudt検索条件.strMAKER_CD;
                 }
                 else
                 {
-                    gFrmHinban_hh.mstrMakerList = "";
+                    frm品番選択.mstrMakerList = "";
                 }
 
                 if (ModMT2540_Main.gudt検索条件.intBumon_Sel != 0)
                 {
-                    gFrmHinban_hh.mstrBumonList = ModMT2540_Main.gudt検索条件.strBUMON_CD;
+                    frm品番選択.mstrBumonList = ModMT2540_Main.gudt検索条件.strBUMON_CD;
                 }
                 else
                 {
-                    gFrmHinban_hh.mstrBumonList = "";
+                    frm品番選択.mstrBumonList = "";
                 }
 
-                gFrmHinban_hh.ShowDialog();
-                if (gFrmHinban_hh.mblnOutFlag)
+                frm品番選択.ShowDialog();
+                if (frm品番選択.mblnOutFlag)
                 {
                     string strBUMON_CD_SET;
                     string strBUMON_NM_SET;
@@ -529,11 +529,11 @@ namespace LP2543
                     strBUMON_NM_SET = "";
                     //品番自由設定数
                     ModMT2540_Main.gudt検索条件.intHinban_Sel = 0;
-                    lngLoopMax = gFrmHinban_hh.mintBumon_Max - 1;
+                    lngLoopMax = frm品番選択.mintBumon_Max - 1;
                     //部門
                     for (i = 0; i <= lngLoopMax; i++)
                     {
-                        if (gFrmHinban_hh.mudtBUMON_SET[i].blnBSEL)
+                        if (frm品番選択.mudtBUMON_SET[i].blnBSEL)
                         {
                             if (strBUMON_CD_SET != "")
                             {
@@ -544,8 +544,8 @@ namespace LP2543
                             // Two selected rows "a1" and "B2" give 'A1','B2', and the names are
                             // joined the same way without quotes. When nothing is ticked, both
                             // strings stay empty and intHinban_Sel is 0.
-                            strBUMON_CD_SET = strBUMON_CD_SET + "'" + (gFrmHinban_hh.mudtBUMON_SET[i].strCd).ToUpper() + "'";
-                            strBUMON_NM_SET = strBUMON_NM_SET + (gFrmHinban_hh.mudtBUMON_SET[i].strBNM.Trim());
+                            strBUMON_CD_SET = strBUMON_CD_SET + "'" + (frm品番選択.mudtBUMON_SET[i].strCd).ToUpper() + "'";
+                            strBUMON_NM_SET = strBUMON_NM_SET + (frm品番選択.mudtBUMON_SET[i].strBNM.Trim());
                             ModMT2540_Main.gudt検索条件.intHinban_Sel++;
                         }
                     }
@@ -553,12 +553,12 @@ namespace LP2543
                     ModMT2540_Main.gudt検索条件.strHINBAN_NM = strBUMON_NM_SET;
                     // The maximum counts and the set arrays are copied back so the next call
                     // starts from what the user just chose.
-                    ModMT2540_Main.gudt検索条件.intHinban_Max = gFrmHinban_hh.mintBumon_Max;
-                    ModMT2540_Main.gudt検索条件.intGroup_Max = gFrmHinban_hh.mintGroup_Max;
-                    ModMT2540_Main.gudt検索条件.udtBUMON_SET = gFrmHinban_hh.mudtBUMON_SET;
-                    ModMT2540_Main.gudt検索条件.udtGROUP_SET = gFrmHinban_hh.mudtGROUP_SET;
+                    ModMT2540_Main.gudt検索条件.intHinban_Max = frm品番選択.mintBumon_Max;
+                    ModMT2540_Main.gudt検索条件.intGroup_Max = frm品番選択.mintGroup_Max;
+                    ModMT2540_Main.gudt検索条件.udtBUMON_SET = frm品番選択.mudtBUMON_SET;
+                    ModMT2540_Main.gudt検索条件.udtGROUP_SET = frm品番選択.mudtGROUP_SET;
                 }
-                gFrmHinban_hh = null;
+                frm品番選択 = null;
             }
         }
         /// <summary>
@@ -598,8 +598,8 @@ namespace LP2543
 
                 // If mintTenpo_Max is 0, the bound is -1 and the loop does not run, so strTENPO_CD
                 // is stored as empty.
-                int hoge = checked(gFrm店舗選択.mintTenpo_Max - 1);
-                for (i = 0; i <= hoge; i++)
+                int intLoopMax = checked(gFrm店舗選択.mintTenpo_Max - 1);
+                for (i = 0; i <= intLoopMax; i++)
                 {
                     if (gFrm店舗選択.mudtTENPO_SET[i].blnTSEL)
                     {
