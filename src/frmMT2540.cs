@@ -3,7 +3,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;
 using System.Data.OracleClient;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace LP2543
@@ -12,7 +11,7 @@ namespace LP2543
     {
         private bool fnc検索条件チェック()
         {
-            ModMT2540_Main.gudt検索条件.int売上期間 = modMyTool.fncCheck_CInt(((TextBox)txt売上期間).Text);
+            ModMT2540_Main.gudt検索条件.int売上期間 = modMyTool.fncCheck_CInt(txt売上期間.Text);
             if (rbn_商品コード.Checked == true)
             {
                 ModMT2540_Main.gudt検索条件.bln商品コード単位 = true;
@@ -45,7 +44,6 @@ namespace LP2543
             OracleDataReader odrMyReader;
 
             string strSQL = "";
-            strSQL = "";
             strSQL = strSQL + "WITH              " + "\r\n";
             strSQL = strSQL + "    jan_bhn_list AS " + "\r\n";
             strSQL = strSQL + fncSQL_jan_bhn_list() + "\r\n";
@@ -254,16 +252,14 @@ namespace LP2543
 
             try
             {
-                OracleCommand argodcmCommand = odcmMySql; argodcmCommand.CommandType = CommandType.Text; argodcmCommand.CommandText = strSQL;
-                argodcmCommand.Connection = ModMT2540_Main.gobjCommDB.mcnnMate; argodcmCommand = null;
+                odcmMySql.CommandType = CommandType.Text; odcmMySql.CommandText = strSQL;
+                odcmMySql.Connection = ModMT2540_Main.gobjCommDB.mcnnMate;
 
                 odrMyReader = odcmMySql.ExecuteReader();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var exProjectError = ex; ProjectData.SetProjectError(ex);
                 ModMT2540_Main.gobjCommDB.psbログ出力ERR(ModMT2540_Main.gstrPGMID, ",データ検索SQL 異常終了");
-                ProjectData.ClearProjectError();
 
                 return false;
             }
@@ -332,7 +328,7 @@ namespace LP2543
                     }
                 }
 
-                if( (Information.IsDBNull(RuntimeHelpers.GetObjectValue(dr["ZAI_KOSU"]))) == false ) {
+                if( (Information.IsDBNull(dr["ZAI_KOSU"])) == false ) {
                     decZAIKO += Conversions.ToDecimal(dr["ZAI_KOSU"]);
                 }
 
@@ -403,12 +399,8 @@ namespace LP2543
 
         private void sub商品コード単位削除(string strKey_HINBAN, long lngKey_JAN)
         {
-            DataRow dr = null;
-
-            foreach (DataRow currentDr in ModMT2540_Main.gdtbMain.Rows)
+            foreach (DataRow dr in ModMT2540_Main.gdtbMain.Rows)
             {
-                dr = currentDr;
-
                 if ((Operators.CompareString(strKey_HINBAN, Conversions.ToString(dr["HINBAN"]), false) == 0) & (lngKey_JAN == Conversions.ToLong(dr["JAN"])) )
                 {
                     dr["DELETE_FLAG"] = 1;
@@ -418,12 +410,8 @@ namespace LP2543
 
         private void sub品番単位削除(string strKey_HINBAN)
         {
-            DataRow dr = null;
-
-            foreach (DataRow currentDr in ModMT2540_Main.gdtbMain.Rows)
+            foreach (DataRow dr in ModMT2540_Main.gdtbMain.Rows)
             {
-                dr = currentDr;
-
                 if (Operators.CompareString(strKey_HINBAN, Conversions.ToString(dr["HINBAN"]), false) == 0)
                 {
                     dr["DELETE_FLAG"] = 1;

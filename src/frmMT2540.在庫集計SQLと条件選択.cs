@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
+using static LP2543.ModMT2540_Main;
 
 // **********************************************************************
 // 
@@ -389,7 +390,6 @@ namespace LP2543
             // valid code of -1 cannot be returned distinctly.
             fnc検索ByMasterGetRet = -1;
 
-            frmMASTER_GET.mfrmMASTER_GET gFrmMs_Get = ModMT2540_Main.gFrmMs_Get;
             // The dialog form is a shared instance held in ModMT2540_Main. Every condition is
             // reset here so that filters from an earlier lookup do not leak into this one.
             gFrmMs_Get.mblnInCond1_Flag = false;
@@ -441,18 +441,13 @@ namespace LP2543
                     gFrmMs_Get.Height = 525;
                 }
             }
-            // Only the local reference is cleared here. The dialog stays alive in
-            // ModMT2540_Main.gFrmMs_Get and is shown again below.
-            gFrmMs_Get = null;
-
             // mblnChk_Cancel stays true while the modal lookup is open. This lets this form's
             // validation and focus handlers tell that focus left because of the dialog.
             mblnChk_Cancel = true;
             ModMT2540_Main.gFrmMs_Get.ShowDialog();
             mblnChk_Cancel = false;
             //表示
-            frmMASTER_GET.mfrmMASTER_GET gFrmMs_Get2 = ModMT2540_Main.gFrmMs_Get;
-            if (gFrmMs_Get2.mblnOutFlag)
+            if (gFrmMs_Get.mblnOutFlag)
             {
                 // The switch uses the signed intMaster. Master 14 moves focus to the next control,
                 // while -14 and 5 leave focus where it is.
@@ -466,15 +461,14 @@ namespace LP2543
                         break;
                 }
 
-                fnc検索ByMasterGetRet = gFrmMs_Get2.mlngOutCD;
+                fnc検索ByMasterGetRet = gFrmMs_Get.mlngOutCD;
                 if (lblNM != null)
                 {
                     // The name is trimmed at the end only, so fixed-width padding from the master
                     // is removed but leading spaces stay.
-                    lblNM.Text = gFrmMs_Get2.mstrOutNM.TrimEnd();
+                    lblNM.Text = gFrmMs_Get.mstrOutNM.TrimEnd();
                 }
             }
-            gFrmMs_Get2 = null;
             return fnc検索ByMasterGetRet;
         }
         /// <summary>
@@ -558,7 +552,6 @@ namespace LP2543
                     ModMT2540_Main.gudt検索条件.udtBUMON_SET = frm品番選択.mudtBUMON_SET;
                     ModMT2540_Main.gudt検索条件.udtGROUP_SET = frm品番選択.mudtGROUP_SET;
                 }
-                frm品番選択 = null;
             }
         }
         /// <summary>
@@ -570,11 +563,8 @@ namespace LP2543
             short i;
             string strTENPO_CD_SET;
             string strTENPO_NM_SET;
-            Frm店舗選択.mFrm店舗選択 gFrm店舗選択 = ModMT2540_Main.gFrm店舗選択;
             gFrm店舗選択.gobjcommDB = ModMT2540_Main.gobjCommDB;
-            // checked makes a value that is out of range throw OverflowException instead of
-            // wrapping silently.
-            gFrm店舗選択.mint店舗選択 = checked(ModMT2540_Main.gudt項目Data[1].mintFlag);
+            gFrm店舗選択.mint店舗選択 = ModMT2540_Main.gudt項目Data[1].mintFlag;
             gFrm店舗選択.mstr名称 = (ModMT2540_Main.gudt項目Data[1].mstrName).Replace("*", "").Replace(":", "");
             // The default store range comes from item 1's initial From/To values. The casts to int
             // assume the values fit.
@@ -621,7 +611,6 @@ namespace LP2543
                 // list.
                 ModMT2540_Main.gudt検索条件.intTenpo_Max = gFrm店舗選択.mintTenpo_Max;
             }
-            gFrm店舗選択 = null;
         }
 
         public void Sub店舗１自由選択()
